@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class LifeBar : MonoBehaviour
+{
+
+	public LifeBar()
+	{
+		life = 100;
+		maxWidth = 250;
+	}
+
+	public virtual void Start()
+	{
+		// Computed once from life at Start, so life must be full and nonzero here.
+		pixelToLiveRatio = maxWidth / life;
+	}
+
+	public virtual void Update()
+	{
+		float newWidth = life * pixelToLiveRatio;
+		// Rect is a copy; the edited inset must be assigned back.
+		Rect inset = lifeBar.guiTexture.pixelInset;
+		inset.width = newWidth;
+		lifeBar.guiTexture.pixelInset = inset;
+	}
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Exposes itself as a static instance and clears the match count on start.
+/// </summary>
+public class Reset : MonoBehaviour {
+	public AudioSource _audio;
+	public static Reset instnaces;
+	public ScreenManager _screenManager;
+	void Awake(){
+		instnaces = this;
+
+	}
+	void Start () {
+		// Runs each time this object starts, so the match count begins again at zero.
+		PlayerPrefs.SetInt("_playerMatchCount",0);
+		}
+}
