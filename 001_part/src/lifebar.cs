@@ -3,6 +3,11 @@ using UnityEngine;
 [System.Serializable]
 public partial class LifeBar : MonoBehaviour
 {
+	public float life;
+	public float maxWidth;
+	float pixelToLiveRatio;
+	// The bar: its GUITexture's width shows life.
+	public GameObject lifeBar;
 
 	public LifeBar()
 	{
