@@ -30,8 +30,12 @@ public static class Host {
 		item.SendMessage("OnMouseDown");
 		item.SendMessage("OnMouseUp");
 	}
+	/// <summary>The names of the screens that are up.</summary>
+	public static string Screens () {
+		return string.Join(", ", UnityEngine.Object.FindObjectsOfType<GUIItemsManager>().Select(s => s.name));
+	}
 	public static void Show () {
-		Console.WriteLine("screens up: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<GUIItemsManager>().Select(s => s.name)));
+		Console.WriteLine("screens up: " + Screens());
 		foreach (GUIText text in UnityEngine.Object.FindObjectsOfType<GUIText>())
 			Console.WriteLine("  " + text.name + ": \"" + text.text + "\"");
 		foreach (GUITexture image in UnityEngine.Object.FindObjectsOfType<GUITexture>())

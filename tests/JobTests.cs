@@ -27,7 +27,6 @@ public class JobTests {
 	static T Find<T> (string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 	static string Texture (string name) { return Find<GUITexture>(name).texture.name; }
 	static string Text (string name) { return Find<GUIText>(name).text; }
-	static string Screens () { return string.Join(", ", Object.FindObjectsOfType<GUIItemsManager>().Select(s => s.name)); }
 	static void Tap (string name) {
 		Host.Tap(name);
 		Host.Wait(0.5f);
@@ -44,7 +43,7 @@ public class JobTests {
 		Tap("Removeadd");
 		Assert.Equal(new[] { "Hide_Banner_Ads " }, NativeServices._requests);
 		Tap("TournamentMode");
-		Assert.Equal("GroupDScreen", Screens());
+		Assert.Equal("GroupDScreen", Host.Screens());
 	}
 
 	[Fact]
@@ -73,7 +72,7 @@ public class JobTests {
 		Assert.Equal(("Mexico", "Group A", 2), (Text("CountryName"), Text("GroupName"), PlayerPrefs.GetInt("SelectedCountry")));
 		PlayerPrefs.SetInt("FirstTimeCall", 1);
 		Tap("TournamentMode");
-		Assert.Equal("GroupAScreen", Screens());
+		Assert.Equal("GroupAScreen", Host.Screens());
 	}
 
 	[Fact]
@@ -115,26 +114,26 @@ public class JobTests {
 		Tap("TimeAttackedCashPlayed");
 		Assert.Equal((2, 2, "StartSession"), (PlayerPrefs.GetInt("Mode"), PlayerPrefs.GetInt("CashPlay"), CashPlayHandler._requests.Last()));
 		Tap("TimeAttacked");
-		Assert.Equal((2, 1, "LoadingScreen1"), (PlayerPrefs.GetInt("Mode"), PlayerPrefs.GetInt("CashPlay"), Screens()));
+		Assert.Equal((2, 1, "LoadingScreen1"), (PlayerPrefs.GetInt("Mode"), PlayerPrefs.GetInt("CashPlay"), Host.Screens()));
 		Start(0);
 		Tap("CountrySelectionButton");
-		Assert.Equal("countrySelection", Screens());
+		Assert.Equal("countrySelection", Host.Screens());
 	}
 
 	[Fact]
 	public void TournamentModeFirstTimeShowsThePopUpAndBlocksTheMenu () {
 		Start(0, ("SelectedCountry", 20));
 		Tap("TournamentMode");
-		Assert.Equal("MainMenu, SelectionPopUp", Screens());
+		Assert.Equal("MainMenu, SelectionPopUp", Host.Screens());
 		Assert.True(Find<Transform>("Nation").localScale.x > 1);
 		foreach (string item in new[] { "Sound", "TimeAttacked", "TournamentMode" })
 			Host.Tap(item);
-		Assert.Equal(("SoundOn", 0, "MainMenu, SelectionPopUp"), (Texture("Sound"), PlayerPrefs.GetInt("Mode"), Screens()));
+		Assert.Equal(("SoundOn", 0, "MainMenu, SelectionPopUp"), (Texture("Sound"), PlayerPrefs.GetInt("Mode"), Host.Screens()));
 		Host.Wait(1);
-		Assert.Equal("MainMenu", Screens());
+		Assert.Equal("MainMenu", Host.Screens());
 		PlayerPrefs.SetInt("FirstTimeCall", 1);
 		Tap("TournamentMode");
-		Assert.Equal((1, 1, "GroupFScreen"), (PlayerPrefs.GetInt("Mode"), PlayerPrefs.GetInt("CashPlay"), Screens()));
+		Assert.Equal((1, 1, "GroupFScreen"), (PlayerPrefs.GetInt("Mode"), PlayerPrefs.GetInt("CashPlay"), Host.Screens()));
 	}
 
 	[Fact]
@@ -183,14 +182,14 @@ public class JobTests {
 		Assert.Equal(round >= 2 ? "Colombia flag" : "SemiFinal2", Texture("SemiFinal2"));
 		Assert.Equal(round == 3 ? "Greece flag" : "Final1", Texture("Final1"));
 		Tap("Next");
-		Assert.Equal((opponent, round, "MainMenuScreen1"), (PlayerPrefs.GetInt("OppCountry"), PlayerPrefs.GetInt("ToStates"), Screens()));
+		Assert.Equal((opponent, round, "MainMenuScreen1"), (PlayerPrefs.GetInt("OppCountry"), PlayerPrefs.GetInt("ToStates"), Host.Screens()));
 	}
 
 	[Fact]
 	public void QualifyBackReturnsToTheMenu () {
 		Start(2);
 		Tap("Back");
-		Assert.Equal((0, "MainMenu"), (Application.loadedLevel, Screens()));
+		Assert.Equal((0, "MainMenu"), (Application.loadedLevel, Host.Screens()));
 	}
 
 	[Fact]
@@ -202,15 +201,15 @@ public class JobTests {
 		Host.Wait(0.1f);
 		Assert.Equal(0, resumed);
 		Host.Wait(0.4f);
-		Assert.Equal((1, "TournamentPlayerScreen"), (resumed, Screens()));
+		Assert.Equal((1, "TournamentPlayerScreen"), (resumed, Host.Screens()));
 		foreach (var (item, screen) in new[] { ("Resume", "MainMenuScreen"), ("Resume1", "TournamentPlayerScreen") }) {
 			Start(1);
 			Tap(item);
-			Assert.Equal(screen, Screens());
+			Assert.Equal(screen, Host.Screens());
 		}
 		Start(1, ("Resume", 2));
 		Tap("MianMenu");
-		Assert.Equal((0, "MainMenu"), (Application.loadedLevel, Screens()));
+		Assert.Equal((0, "MainMenu"), (Application.loadedLevel, Host.Screens()));
 	}
 
 	[Fact]
@@ -218,12 +217,12 @@ public class JobTests {
 		Start(0);
 		Tap("TournamentMode");
 		Tap("Back");
-		Assert.Equal("MainMenu", Screens());
+		Assert.Equal("MainMenu", Host.Screens());
 		Tap("TournamentMode");
 		Host.Wait(0.3f);
-		Assert.Equal("MainMenu, SelectionPopUp", Screens());
+		Assert.Equal("MainMenu, SelectionPopUp", Host.Screens());
 		Host.Wait(0.5f);
-		Assert.Equal("MainMenu", Screens());
+		Assert.Equal("MainMenu", Host.Screens());
 	}
 
 	[Fact]
