@@ -5,7 +5,7 @@ public partial class LifeBar : MonoBehaviour
 {
 	public float life;
 	public float maxWidth;
-	float pixelToLiveRatio;
+	float pixelToLifeRatio;
 	// The bar: its GUITexture's width shows life.
 	public GameObject lifeBar;
 
@@ -18,15 +18,14 @@ public partial class LifeBar : MonoBehaviour
 	public virtual void Start()
 	{
 		// Computed once from life at Start, so life must be full and nonzero here.
-		pixelToLiveRatio = maxWidth / life;
+		pixelToLifeRatio = maxWidth / life;
 	}
 
 	public virtual void Update()
 	{
-		float newWidth = life * pixelToLiveRatio;
 		// Rect is a copy; the edited inset must be assigned back.
 		Rect inset = lifeBar.guiTexture.pixelInset;
-		inset.width = newWidth;
+		inset.width = life * pixelToLifeRatio;
 		lifeBar.guiTexture.pixelInset = inset;
 	}
 
