@@ -21,7 +21,7 @@ public class MainMenuEvent : GUIItemsManager {
 	public int _groupSelection;
 	public string[] _loadScreen;
 	public AudioSource _clip;
-	GameObject o1;
+	GameObject mMainCamera;
 	public Texture2D[] _audioImage;
 	public GUIItemButton _audioButton;
 	public GameObject _subScreenManager;
@@ -115,7 +115,7 @@ public class MainMenuEvent : GUIItemsManager {
 		if(Counter >= 28 && Counter<32){
 			_groupSelection = 8;
 		}
-		o1 = GameObject.Find("Main Camera");
+		mMainCamera = GameObject.Find("Main Camera");
 		// Audio 0 means sound on and 1 means muted. _audioImage needs four entries: on
 		// normal/selected at 0 and 1, muted normal/selected at 2 and 3.
 		if(PlayerPrefs.GetInt("Audio") == 0){
@@ -123,14 +123,14 @@ public class MainMenuEvent : GUIItemsManager {
 			_audioButton.guiTexture.texture = _audioImage[0];
 			_audioButton._texNormalState = _audioImage[0];
 			_audioButton._texSelectedState = _audioImage[1];
-			o1.audio.volume = 1;
+			mMainCamera.audio.volume = 1;
 		}
 		if(PlayerPrefs.GetInt("Audio") == 1){
 			AudioListener.volume = 0;
 			_audioButton.guiTexture.texture = _audioImage[2];
 			_audioButton._texNormalState = _audioImage[2];
 			_audioButton._texSelectedState = _audioImage[3];
-			o1.audio.volume = 0;
+			mMainCamera.audio.volume = 0;
 		}
 
 		// The flag is cleared after use, so a pending session starts only once.
@@ -222,7 +222,7 @@ public class MainMenuEvent : GUIItemsManager {
 					if(PlayerPrefs.GetInt("Audio") == 0){
 								PlayerPrefs.SetInt("Audio",1);
 								AudioListener.volume = 0;
-							o1.audio.volume = 0;
+							mMainCamera.audio.volume = 0;
 								_audioButton.guiTexture.texture = _audioImage[2];
 							_audioButton._texNormalState = _audioImage[2];
 							_audioButton._texSelectedState = _audioImage[3];
@@ -230,7 +230,7 @@ public class MainMenuEvent : GUIItemsManager {
 					else{
 								PlayerPrefs.SetInt("Audio",0);
 							AudioListener.volume = 1;
-						o1.audio.volume = 1;	
+						mMainCamera.audio.volume = 1;	
 							_audioButton.guiTexture.texture = _audioImage[0];	
 							_audioButton._texNormalState = _audioImage[0];
 							_audioButton._texSelectedState = _audioImage[1];		
