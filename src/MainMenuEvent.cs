@@ -250,7 +250,7 @@ public class MainMenuEvent : GUIItemsManager {
 						_screenManager.LoadScreen(_loadScreen[_groupSelection]);
 					}
 					else{
-			_sub = (GameObject)Instantiate(_subScreenManager ) as GameObject;
+			_sub = (GameObject)Instantiate(_subScreenManager);
 			mglowing = true;
 					}
 					
