@@ -37,12 +37,12 @@ public class MainMenuEvent : GUIItemsManager {
 	/// Static, so it survives scene reloads; it separates the first launch from later returns to
 	/// the menu.
 	/// </summary>
-	static bool IsOnLaunch;
+	static bool HasLaunched;
 	public static bool IsOnReStart;
  
 	void Awake () {
 		// The external interface is initialised only on the first load of the menu in this run.
-		if(!MainMenuEvent.IsOnLaunch)
+		if(!MainMenuEvent.HasLaunched)
 		{
 			ExternalInterfaceHandler.Instance.Initialise();
 		StartCoroutine("mDelay");
@@ -50,13 +50,13 @@ public class MainMenuEvent : GUIItemsManager {
 	
 	}
 	/// <summary>
-	/// Sets IsOnLaunch two seconds after the first Awake, so a Start in that same first load finds
+	/// Sets HasLaunched two seconds after the first Awake, so a Start in that same first load finds
 	/// it false and shows no full-screen ad.
 	/// </summary>
 	IEnumerator mDelay()
 	{
 		yield return new WaitForSeconds(2f);
-		MainMenuEvent.IsOnLaunch =true;
+		MainMenuEvent.HasLaunched =true;
 		
 	}
 	void Start () {
@@ -65,7 +65,7 @@ public class MainMenuEvent : GUIItemsManager {
 
 		// Full-screen ads only appear on returns to the menu. GameOver 0 requests ad "2", 1
 		// requests ad "3", and any other value is reset to 0.
-		if(MainMenuEvent.IsOnLaunch){
+		if(MainMenuEvent.HasLaunched){
 		 if(PlayerPrefs.GetInt("GameOver") == 0){
 				ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_FullScreen_Ads,"2", null);
 			}

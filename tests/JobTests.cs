@@ -17,7 +17,7 @@ public class JobTests {
 		PlayerPrefs.DeleteAll();
 		foreach (var pref in prefs)
 			PlayerPrefs.SetInt(pref.key, pref.value);
-		typeof(MainMenuEvent).GetField("IsOnLaunch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		typeof(MainMenuEvent).GetField("HasLaunched", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		NativeServices._initialised = 0;
 		NativeServices._requests.Clear();
 		NativeServices.mStorePays = false;
