@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SelectionPopUp : GUIItemsManager {
 	float mtime;
-	bool _one;
+	bool mClosed;
 	
 	void Start () {
 		Init();
@@ -13,10 +13,10 @@ public class SelectionPopUp : GUIItemsManager {
 	}
 	void Update(){
 
-		if(Time.time - mtime > 1 && !_one){
+		if(Time.time - mtime > 1 && !mClosed){
 			_screenManager.closeScreenManager();
 			// The flag keeps closeScreenManager from being called on every later frame.
-			_one = true;
+			mClosed = true;
 		}
 	}
 	public override void OnSelectedEvent(GUIItem item) {
