@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class Reset : MonoBehaviour {
 	public AudioSource _audio;
-	public static Reset instnaces;
+	public static Reset instances;
 	public ScreenManager _screenManager;
 	void Awake(){
-		instnaces = this;
+		instances = this;
 
 	}
 	void Start () {
